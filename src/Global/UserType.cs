@@ -1,0 +1,8 @@
+namespace Global
+{
+    public enum UserType
+    {
+        User = 1,
+        Admin = 2
+    }
+}
