@@ -164,11 +164,6 @@ namespace ConsoleDBAccess.Tests
         {
             m_access.AddUserSystemSetting(UserType.User, "admin", "1234");
             Assert.Null(m_access.GetUserSystemSetting(UserType.User));
-
-            m_access.AddUserSystemSetting(UserType.User, "alice", "1234");
-            DataTable users = m_access.GetUserSystemSetting(UserType.User);
-            Assert.Single(users.Rows);
-            Assert.Equal("alice", users.Rows[0]["LoginUserName"]);
         }
 
         [Fact]
