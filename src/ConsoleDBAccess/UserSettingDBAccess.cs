@@ -231,7 +231,7 @@ namespace ConsoleDBAccess
 
         public string md5(string inputString)
         {
-            MD5 md5Hash = MD5.Create();
+            using MD5 md5Hash = MD5.Create();
             // Convert the input string to a byte array and compute the hash.  
             byte[] data = md5Hash.ComputeHash(System.Text.Encoding.ASCII.GetBytes(inputString));
             // Create a new Stringbuilder to collect the bytes  
