@@ -277,7 +277,7 @@ namespace ConsoleDBAccess
         {
             String sql = "select ConnectionType from TabConnectionType limit 1;";
             DataTable dataTable = m_adapter.getTable(dbPath, sql);
-            int iConnType = 1;
+            int iConnType = (int)PPSConnType.USB;
             if (dataTable != null && dataTable.Rows.Count > 0)
             {
                 iConnType = Convert.ToInt32(dataTable.Rows[0]["ConnectionType"].ToString());
