@@ -115,10 +115,9 @@ namespace ConsoleDBAccess
         public SystemSetting GetLastestLoginUserName(UserType uType)
         {
             SystemSetting systemSetting = new SystemSetting();
-            StringBuilder sqlStr = new StringBuilder("");
-            sqlStr.Append(string.Format("select * from tabLoginPPS where LoginPpsType = '{0}';",(int)uType));
+            string sql = string.Format("select * from tabLoginPPS where LoginPpsType = '{0}';",(int)uType);
 
-            DataTable myTable = m_adapter.getTable(dbPath, sqlStr.ToString());
+            DataTable myTable = m_adapter.getTable(dbPath, sql);
             if (null != myTable && myTable.Rows.Count > 0)
             {
                 int nNull = 0;
