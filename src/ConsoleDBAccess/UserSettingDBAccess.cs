@@ -352,7 +352,7 @@ namespace ConsoleDBAccess
         public ParamSetting GetSendRecvParam()
         {
             ParamSetting setting = new ParamSetting(); //用于返回参数
-            string sql_record = string.Format("select VoiceRecordDefault from tabVoiceRecordSetting;");
+            string sql_record = "select VoiceRecordDefault from tabVoiceRecordSetting;";
             try
             {
                 //录音设置参数
@@ -364,7 +364,7 @@ namespace ConsoleDBAccess
                     setting.VoiceRecord = Convert.ToInt32(dr_record["VoiceRecordDefault"]);
                 }
                 //通话时长/挂断设置参数
-                string sql_time = string.Format("select CallTimeLimit,HangTime from tabVoiceCallSetting;");
+                string sql_time = "select CallTimeLimit,HangTime from tabVoiceCallSetting;";
                 DataTable dt_time = m_adapter.getTable(dbPath, sql_time);
                 DataRow dr_time = null;
                 if (dt_time != null && dt_time.Rows.Count > 0)
@@ -375,7 +375,7 @@ namespace ConsoleDBAccess
                 }
 
                 //读取存储路径
-                string sql_filepath = string.Format("select * from tabUserDataPath;");
+                string sql_filepath = "select * from tabUserDataPath;";
                 DataTable dt_filepath = m_adapter.getTable(dbPath, sql_filepath);
                 DataRow dr_filepath = null;
                 if (dt_filepath != null && dt_filepath.Rows.Count > 0)
